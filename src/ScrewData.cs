@@ -1,0 +1,71 @@
+namespace TappingData
+{
+    /// <summary>
+    /// Immutable record for one screw size: fields are set only in the constructor and exposed
+    /// through getters alone, so an instance can be shared without being changed.
+    /// </summary>
+    public class ScrewData
+    {
+        private string _size;
+        private string _thread_pitch;
+        private string _minor_diameter;
+        private string _tapping_Size;
+        private string _clearance;
+
+        /// <summary>
+        /// Arguments are stored as given, with no parsing or null check, so numeric values stay
+        /// strings and a null comes back unchanged from its getter.
+        /// </summary>
+        public ScrewData(string size , string thread_pitch, string minor_diameter, string tapping_Size, string clearance)
+        {
+            this._size = size;
+            this._thread_pitch = thread_pitch;
+            this._minor_diameter = minor_diameter;
+            this._tapping_Size = tapping_Size;
+            this._clearance = clearance;
+        }
+
+        public string Size
+        {
+            get
+            {
+                return this._size;
+            }
+        }
+
+        public string Thread_Pitch
+        {
+            get
+            {
+                return this._thread_pitch;
+            }
+        }
+
+        public string Minor_Diameter
+        {
+            get
+            {
+                return this._minor_diameter;
+            }
+        }
+        
+        /// <summary>
+        /// Returns the value passed as tapping_Size.
+        /// </summary>
+        public string Tapping_Drill
+        {
+            get
+            {
+                return this._tapping_Size;
+            }
+        }
+
+        public string Clearance
+        {
+            get
+            {
+                return this._clearance;
+            }
+        }
+    }
+}
