@@ -29,7 +29,7 @@ namespace TappingData
         };
 
         /// <summary>
-        /// ScrewData's getters, in its constructor's order: the attributes of a screw element.
+        /// The attributes of a screw element, in ScrewData's constructor order.
         /// </summary>
         private static string[] names = { "Size", "Thread_Pitch", "Minor_Diameter", "Tapping_Drill", "Clearance" };
 
@@ -55,8 +55,11 @@ namespace TappingData
             foreach (ScrewData screw in defaults)
             {
                 writer.WriteStartElement("Screw");
-                foreach (string name in names)
-                    writer.WriteAttributeString(name, (string)typeof(ScrewData).GetProperty(name).GetValue(screw));
+                writer.WriteAttributeString("Size", screw.Size);
+                writer.WriteAttributeString("Thread_Pitch", screw.Thread_Pitch);
+                writer.WriteAttributeString("Minor_Diameter", screw.Minor_Diameter);
+                writer.WriteAttributeString("Tapping_Drill", screw.Tapping_Drill);
+                writer.WriteAttributeString("Clearance", screw.Clearance);
                 writer.WriteEndElement();
             }
             writer.WriteEndElement();
