@@ -47,11 +47,11 @@ namespace TappingData
                 form.CreateNewXMLFile(v);
             }
             else  // The user MIGHT have a settings file...
+            using (XmlTextReader reader = new XmlTextReader(path))
             {
                 // The settings file is rebuilt when any Version element's V attribute differs from
                 // the DLL's file version, including when V is absent; a file with no Version
                 // element at all is kept as is.
-                XmlTextReader reader = new XmlTextReader(path);
                 reader.XmlResolver = null;
 
                 // Loop through all "Version" tags
