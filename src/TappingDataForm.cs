@@ -28,11 +28,6 @@ namespace TappingData
             new ScrewData("M12", "1.75", "10.106", "10.2", "13.5")
         };
 
-        /// <summary>
-        /// The attributes of a screw element, in ScrewData's constructor order.
-        /// </summary>
-        private static string[] names = { "Size", "Thread_Pitch", "Minor_Diameter", "Tapping_Drill", "Clearance" };
-
         private DataGridView grid = new DataGridView();
 
         public TappingDataForm()
@@ -73,8 +68,9 @@ namespace TappingData
             reader.XmlResolver = null;
             while (reader.ReadToFollowing("Screw"))
             {
-                string[] a = Array.ConvertAll(names, reader.GetAttribute);
-                screws.Add(new ScrewData(a[0], a[1], a[2], a[3], a[4]));
+                screws.Add(new ScrewData(reader.GetAttribute("Size"), reader.GetAttribute("Thread_Pitch"),
+                    reader.GetAttribute("Minor_Diameter"), reader.GetAttribute("Tapping_Drill"),
+                    reader.GetAttribute("Clearance")));
             }
             reader.Close();
             grid.DataSource = screws;
