@@ -9,19 +9,19 @@ namespace TappingData
         private string _size;
         private string _thread_pitch;
         private string _minor_diameter;
-        private string _tapping_Size;
+        private string _tapping_drill;
         private string _clearance;
 
         /// <summary>
         /// Arguments are stored as given, with no parsing or null check, so numeric values stay
         /// strings and a null comes back unchanged from its getter.
         /// </summary>
-        public ScrewData(string size , string thread_pitch, string minor_diameter, string tapping_Size, string clearance)
+        public ScrewData(string size , string thread_pitch, string minor_diameter, string tapping_drill, string clearance)
         {
             this._size = size;
             this._thread_pitch = thread_pitch;
             this._minor_diameter = minor_diameter;
-            this._tapping_Size = tapping_Size;
+            this._tapping_drill = tapping_drill;
             this._clearance = clearance;
         }
 
@@ -50,13 +50,13 @@ namespace TappingData
         }
         
         /// <summary>
-        /// Returns the value passed as tapping_Size.
+        /// Returns the value passed as tapping_drill.
         /// </summary>
         public string Tapping_Drill
         {
             get
             {
-                return this._tapping_Size;
+                return this._tapping_drill;
             }
         }
 
