@@ -7,8 +7,7 @@ using CamBam.UI;
 using CamBam.CAD;
 using CamBam.Geom;
 using CamBam;
-using 
-    CamBam.Drawing;
+using CamBam.Drawing;
 
 namespace TappingData
 {
